@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class LeftPaddle : MonoBehaviour {	
+	
+    	
+	public Transform leftWall;
+	
+	private Vector3 pos;
+
+	void Update ()
+	{
+		MoveUpdate();
+	}
+	
+	void MoveUpdate() 
+	{
+	
+		// Uses the first touch on Android and the mouse position on other platforms.
+		if (Application.platform == RuntimePlatform.Android && Input.touchCount > 0)
+		{
+			pos = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 1));
+		}
+		else
+		{
+			pos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 1));
+		}
+		
+		// Keeps the paddle 5 units right of the left wall, following only the pointer height.
+		transform.position = new Vector3(leftWall.position.x + 5, pos.y, pos.z);
+
+	}
+	
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Play : MonoBehaviour {
+    public Renderer pause;
+
+    void Start()
+    {
+        // Hidden at start; Pause shows it only while play is paused.
+        renderer.enabled = false;
+    }
+}
