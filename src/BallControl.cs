@@ -17,17 +17,17 @@ public class BallControl : MonoBehaviour
 	
 	void Update()
 	{
-		// Any rightward motion with y not above zero is forced to (InitSpeed, InitSpeed), e.g.
-		// (20, 20).
+		// A ball moving right or left keeps at least InitSpeed on x, and y as fast as x in its own
+		// direction, e.g. (3, -4) becomes (20, -20).
 		if( ((rigidbody2D.velocity.x >= InitSpeed) || (rigidbody2D.velocity.x>0)) && ( (rigidbody2D.velocity.y >= InitSpeed) || (rigidbody2D.velocity.y<=0) ))
 		{
-			rigidbody2D.velocity = new Vector2(InitSpeed, rigidbody2D.velocity.y);
-			rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x, InitSpeed);
+			rigidbody2D.velocity = new Vector2(System.Math.Max(rigidbody2D.velocity.x, InitSpeed), rigidbody2D.velocity.y);
+			rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x, rigidbody2D.velocity.y < 0 ? -rigidbody2D.velocity.x : rigidbody2D.velocity.x);
 		}
 		else if( ((rigidbody2D.velocity.x <= -InitSpeed) || (rigidbody2D.velocity.x<0)) && ( (rigidbody2D.velocity.y <= -InitSpeed) || (rigidbody2D.velocity.y>=0) ))
 		{
-			rigidbody2D.velocity = new Vector2(-1 * InitSpeed, rigidbody2D.velocity.y);
-			rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x, -1 * InitSpeed);
+			rigidbody2D.velocity = new Vector2(System.Math.Min(rigidbody2D.velocity.x, -InitSpeed), rigidbody2D.velocity.y);
+			rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x, rigidbody2D.velocity.y > 0 ? -rigidbody2D.velocity.x : rigidbody2D.velocity.x);
 		}
 		// Runs after the clamp, so the boost is applied to the clamped velocity.
 		IncreaseSpeed();

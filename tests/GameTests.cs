@@ -63,10 +63,10 @@ public class GameTests
 		ball.SendMessage("Update");
 		Assert.Equal(new Vector2(-25, -25), body.velocity);
 		ball.SendMessage("Update");
-		Assert.Equal(new Vector2(-20, -20), body.velocity);
+		Assert.Equal(new Vector2(-25, -25), body.velocity);
 		body.velocity = new Vector2(3, -4);
 		ball.SendMessage("Update");
-		Assert.Equal(new Vector2(20, 20), body.velocity);
+		Assert.Equal(new Vector2(20, -20), body.velocity);
 		// Not clamped when y is between 0 and InitSpeed; frame 600 boosts it.
 		ball.GetComponent<BallControl>().count = 600;
 		body.velocity = new Vector2(5, 10);
